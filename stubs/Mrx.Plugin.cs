@@ -44,7 +44,7 @@ namespace Mrx.Plugin
 
         public static unsafe ulong LoftSolid(ref ulong firstId, int count)
         {
-            var o = new DrawObject { Kind = "Solid", Closed = true };
+            var o = new DrawObject { Kind = "Solid" };
             fixed (ulong* p = &firstId)
                 for (int i = 0; i < count; i++)
                     foreach (var profile in Objects[p[i]].Profiles) o.Profiles.Add((Point[])profile.Clone());
@@ -56,16 +56,16 @@ namespace Mrx.Plugin
         public static void ObjectTransform_Z(ulong id, double angle)
         {
             double r = angle * Math.PI / 180, cos = Math.Cos(r), sin = Math.Sin(r);
-            foreach (var profile in Objects[id].Profiles)
-                for (int i = 0; i < profile.Length; i++)
-                    profile[i] = new Point(profile[i].X * cos - profile[i].Y * sin, profile[i].X * sin + profile[i].Y * cos, profile[i].Z);
+            MovePoints(id, p => new Point(p.X * cos - p.Y * sin, p.X * sin + p.Y * cos, p.Z));
         }
 
-        public static void ObjectMove(ulong id, Point from, Point to)
+        public static void ObjectMove(ulong id, Point from, Point to) =>
+            MovePoints(id, p => new Point(p.X + to.X - from.X, p.Y + to.Y - from.Y, p.Z + to.Z - from.Z));
+
+        static void MovePoints(ulong id, Func<Point, Point> move)
         {
             foreach (var profile in Objects[id].Profiles)
-                for (int i = 0; i < profile.Length; i++)
-                    profile[i] = new Point(profile[i].X + to.X - from.X, profile[i].Y + to.Y - from.Y, profile[i].Z + to.Z - from.Z);
+                for (int i = 0; i < profile.Length; i++) profile[i] = move(profile[i]);
         }
     }
 
