@@ -2,7 +2,7 @@ using MainFormWithIterface;
 using Mrx.Plugin;
 using System;
 using System.Collections.Generic;
-using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Web.UI.WebControls;
 
 namespace DrawMethod_HS1

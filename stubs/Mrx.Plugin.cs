@@ -3,15 +3,14 @@
 using System;
 using System.Collections.Generic;
 
-// In the global namespace: the plug-in's "using System.Drawing" would make Mrx.Plugin.Point ambiguous.
-public struct Point
-{
-    public double X, Y, Z;
-    public Point(double x, double y, double z) { X = x; Y = y; Z = z; }
-}
-
 namespace Mrx.Plugin
 {
+    public struct Point
+    {
+        public double X, Y, Z;
+        public Point(double x, double y, double z) { X = x; Y = y; Z = z; }
+    }
+
     public class DrawObject
     {
         public string Kind;
